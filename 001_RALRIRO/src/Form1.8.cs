@@ -1,5 +1,4 @@
-using ClassLibrary1;
-using HidLibrary;
+using HIDLibrary;
 using System;
 using System.ComponentModel;
 using System.Drawing;

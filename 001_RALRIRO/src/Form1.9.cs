@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Media;
 using System.Reflection.Emit;
 using System.Security.Permissions;
-using CustomExtensions;
 using System.Diagnostics.Eventing.Reader;
 using System.Runtime.Remoting.Messaging;
 using HIDLibrary;

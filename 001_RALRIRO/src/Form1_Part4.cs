@@ -1,4 +1,3 @@
-using RALRIRO.Sequences;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -1,4 +1,4 @@
-using HidLibrary;
+using HIDLibrary;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -315,24 +315,6 @@ namespace RALRIRO
    
            
             return result;
-
-        }
-
-        private void tmrMonitor_Tick(object sender, EventArgs e)
-        {
-
-            // The alarm and voltages refresh only while the area is unsafe or a command is
-            // missing. Otherwise the action label is blanked on every tick.
-            if (controlUnitStatus.areaUnsafe || controlUnitStatus.control_CMDMissing)
-            {
-                showAlarm(currentDso);
-                showV(currentDso);
-            }
-            else
-            {
-                tsslAction.Text = "";
-            }
-
 
         }
 

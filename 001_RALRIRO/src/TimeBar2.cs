@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace RALRIRO {
-public class TimeBar2 : UserControl
+public class TimeBar : UserControl
 {
     Pen penLine;
     Brush brushSlider;
@@ -132,6 +132,20 @@ public class TimeBar2 : UserControl
         }
     }
 
+    /// <summary>A drag with the left button down sets Value from the pointer's position.</summary>
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+        base.OnMouseDown(e);
+        OnMouseMove(e);
+    }
+
+    protected override void OnMouseMove(MouseEventArgs e)
+    {
+        base.OnMouseMove(e);
+        if (e.Button == MouseButtons.Left && Enabled)
+            Value = GetValueForPosition(e.X);
+    }
+
     public int GetPositionForValue(int v)
     {
         if (v < Min) v = Min;
@@ -144,7 +158,7 @@ public class TimeBar2 : UserControl
 
     }
 
-    public TimeBar2()
+    public TimeBar()
     {
         InitializeComponent();
         DoubleBuffered = true;
