@@ -31,6 +31,10 @@ namespace RALRIRO
 			conf.SWMajor = hsd.SW_Major;
 			conf.SWMinor = hsd.SW_Minor;
 			conf.SWRelease = hsd.SW_Release;
+			conf.HWSerial = hsd.serial;
+			hw_text = hsd.Get_HW();
+			sw_text = hsd.Get_SW();
+			sw_type_text = hsd.Get_SW_Type();
 
 			Sleep(delay_time);
 
@@ -188,8 +192,8 @@ namespace RALRIRO
 
 		public void CheckConfigDownloaded()
 		{
-			// The full configuration is sent only when ConfigHasBeenDownloaded is still false.
-			if (!ConfigHasBeenDownloaded)
+			// The full configuration is sent only when config_downloaded is still false.
+			if (!config_downloaded)
 			{
 				downloadConfigToControlUnit_Body();
 			}
@@ -784,14 +788,12 @@ namespace RALRIRO
 
 		private void radioButton1_CheckedChanged(object sender, EventArgs e)
 		{
-			if (!allow_events) return;
-			CustomSettingsHaveChanged = true;
+			checkBoxSteering_ValueChanged(sender, e);
 		}
 
 		private void radioButton2_CheckedChanged(object sender, EventArgs e)
 		{
-			if (!allow_events) return;
-			CustomSettingsHaveChanged = true;
+			checkBoxSteering_ValueChanged(sender, e);
 		}
 
 		private void rbGearDefaultOpenClosed_CheckedChanged(object sender, EventArgs e)

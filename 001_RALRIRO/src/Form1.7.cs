@@ -416,11 +416,11 @@ namespace RALRIRO
         }
         private void button8_Click(object sender, EventArgs e)
         {
-            btnRetract_Click_Body(sender, e);
+            forwardbody();
         }
         private void button9_Click(object sender, EventArgs e)
         {
-            btnExtend_Click_Body(sender, e);
+            revbody();
         }
         private void button7_Click_1(object sender, EventArgs e)
         {

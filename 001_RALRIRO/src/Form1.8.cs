@@ -626,7 +626,7 @@ namespace RALRIRO
 			this.btnGearActive.Size = new Size(176, 37);
 			this.btnGearActive.TabIndex = 88;
 			this.btnGearActive.UseVisualStyleBackColor = true;
-			this.btnGearActive.Click += new EventHandler(this.btnGearActive_Click);
+			this.btnGearActive.Click += new EventHandler(this.button7_Click);
 			this.panel2.Location = new Point(35, 36);
 			this.panel2.Margin = new Padding(4);
 			this.panel2.Name = "panel2";
@@ -641,7 +641,7 @@ namespace RALRIRO
 			this.btnRetract.TabIndex = 85;
 			this.btnRetract.Text = "Retract Gear";
 			this.btnRetract.UseVisualStyleBackColor = true;
-			this.btnRetract.Click += new EventHandler(this.btnRetract_Click);
+			this.btnRetract.Click += new EventHandler(this.button8_Click);
 			this.btnExtend.Enabled = false;
 			this.btnExtend.Location = new Point(35, 162);
 			this.btnExtend.Margin = new Padding(4);
@@ -650,7 +650,7 @@ namespace RALRIRO
 			this.btnExtend.TabIndex = 86;
 			this.btnExtend.Text = "Extend Gear";
 			this.btnExtend.UseVisualStyleBackColor = true;
-			this.btnExtend.Click += new EventHandler(this.btnExtend_Click);
+			this.btnExtend.Click += new EventHandler(this.button9_Click);
 			this.groupBoxB_SI.BackgroundPanelImage = (Image)null;
 			this.groupBoxB_SI.Controls.Add((Control)this.label171);
 			this.groupBoxB_SI.Controls.Add((Control)this.label31);
@@ -836,7 +836,7 @@ namespace RALRIRO
 			this.btn_close.Text = "Close";
 			this.btn_close.UseVisualStyleBackColor = true;
 			this.btn_close.Visible = false;
-			this.btn_close.Click += new EventHandler(this.btnClose_Click);
+			this.btn_close.Click += new EventHandler(this.fButton_close_Click);
 			this.btn_open.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
 			this.btn_open.Location = new Point(69, 95);
 			this.btn_open.Margin = new Padding(4);
@@ -846,7 +846,7 @@ namespace RALRIRO
 			this.btn_open.Text = "Open";
 			this.btn_open.UseVisualStyleBackColor = true;
 			this.btn_open.Visible = false;
-			this.btn_open.Click += new EventHandler(this.btnOpen_Click);
+			this.btn_open.Click += new EventHandler(this.fButton_open_Click);
 			this.timeBar1.BackColor = Color.Transparent;
 			this.timeBar1.Location = new Point(67, 177);
 			this.timeBar1.Margin = new Padding(5);

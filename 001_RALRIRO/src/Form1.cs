@@ -90,7 +90,7 @@ namespace RALRIRO
       conf.SaveDefaultConfigFile(ControllerConfigDirectory);
 conf.SaveDefaultGearSettingsFile(GearConfigDirectory);
       // sets label text to default
-      config_file_name = "";
+      conf.config_file_name = "";
       gearfilename="";
       
 

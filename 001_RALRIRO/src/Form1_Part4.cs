@@ -345,7 +345,7 @@ namespace RALRIRO
             this.radioButton2.TabStop = true;
             this.radioButton2.Text = "Gear Up/Down ";
             this.radioButton2.UseVisualStyleBackColor = true;
-            this.radioButton2.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged_1);
+            this.radioButton2.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged);
             // 
             // radioButton1
             // 
@@ -358,7 +358,7 @@ namespace RALRIRO
             this.radioButton1.TabStop = true;
             this.radioButton1.Text = "Rudder Mode";
             this.radioButton1.UseVisualStyleBackColor = true;
-            this.radioButton1.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged_1);
+            this.radioButton1.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
             // 
             // label158
             // 
