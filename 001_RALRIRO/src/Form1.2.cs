@@ -239,7 +239,7 @@ namespace RALRIRO
             }
             if (conf.servos._frm21.Active)
             {
-                rbfr5.Checked = false;
+                rbfr4.Checked = false;
                 rbfr4.Checked = true;
             }
             if (conf.servos._frm25.Active)
@@ -270,7 +270,7 @@ namespace RALRIRO
 
             if (conf.other.RudderServo.Reverse == 1)
             {
-                checkBoxNGRev.neChecked = true;
+                checkBoxRRev.neChecked = true;
             }
 
             //------

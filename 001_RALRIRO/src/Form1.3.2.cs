@@ -249,35 +249,33 @@ namespace RALRIRO {
                 gs1.RuntimeOld = gs1.Runtime;
 
                 Application.DoEvents();
-                // comboBox2 is checked against motor 2 and comboBox3 against motor 1 here, unlike
-                // the Tag mapping in comboBox_SelectedIndexChanged.
-                fn = conf.motors.motors[2].FileName;
+                fn = conf.motors.motors[1].FileName;
                 x2 = comboBox2.FindStringExact(fn);
                 if(x2 == -1) {
                     fs = System.IO.File.Open(GearConfigDirectory + "default.gxs", System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     gs1 = (ConfigDL5XX.gearsettings)serializer1.Deserialize(fs);
-                    conf.motors.motors[2].GearSettings = gs1;
+                    conf.motors.motors[1].GearSettings = gs1;
                     fs.Close();
                 } else {
                     fs = System.IO.File.Open(GearConfigDirectory + fn + ".gxs", System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     gs1 = (ConfigDL5XX.gearsettings)serializer1.Deserialize(fs);
-                    conf.motors.motors[2].GearSettings = gs1;
+                    conf.motors.motors[1].GearSettings = gs1;
                     fs.Close();
                 }
                 gs1.RuntimeOld = gs1.Runtime;
 
                 Application.DoEvents();
-                fn = conf.motors.motors[1].FileName;
+                fn = conf.motors.motors[2].FileName;
                 x3 = comboBox3.FindStringExact(fn);
                 if(x3 == -1) {
                     fs = System.IO.File.Open(GearConfigDirectory + "default.gxs", System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     gs1 = (ConfigDL5XX.gearsettings)serializer1.Deserialize(fs);
-                    conf.motors.motors[1].GearSettings = gs1;
+                    conf.motors.motors[2].GearSettings = gs1;
                     fs.Close();
                 } else {
                     fs = System.IO.File.Open(GearConfigDirectory + fn + ".gxs", System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     gs1 = (ConfigDL5XX.gearsettings)serializer1.Deserialize(fs);
-                    conf.motors.motors[1].GearSettings = gs1;
+                    conf.motors.motors[2].GearSettings = gs1;
                     fs.Close();
                 }
                 gs1.RuntimeOld = gs1.Runtime;

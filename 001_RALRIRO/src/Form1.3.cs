@@ -270,7 +270,7 @@ namespace RALRIRO
                     end_timer = start_timer;
                     conf.servos.servos[4].sequence[0].TimerStartOfSequence = start_timer;
                     conf.servos.servos[4].sequence[0].TimerEndOfSequence = end_timer;
-                    usb.Servo_Set_Sequence(0, conf.S4Idx, 0, conf.S4D, conf.S4C, conf.S4O, start_timer, end_timer, conf.S4N(), 0);
+                    usb.Servo_Set_Sequence(0, conf.S4Idx, 0, conf.S4D, conf.S4O, conf.S4C, start_timer, end_timer, conf.S4N(), 1);
 
                     Sleep(sleep);
                     // Servo 5's first move starts offset after servo 4's zero-length step.
@@ -666,8 +666,12 @@ namespace RALRIRO
                 ofd_conf.Filter = "Controller Config Files |*.cxo";
 
                 // The dialog result is not checked. If no file is chosen, File.Open on an empty
-                // name throws and the catch below runs.
-                ofd_conf.ShowDialog(this);
+                // name throws and the catch below runs. A config fetched from the server
+                // (timer1_Tick) is loaded by name.
+                if (config_auto_load_file_name != null)
+                    ofd_conf.FileName = Path.Combine(Application.StartupPath, "Controller Profiles", config_auto_load_file_name);
+                else
+                    ofd_conf.ShowDialog(this);
 
                 UIActivate(false);
                 tmrMonitor.Enabled = false;

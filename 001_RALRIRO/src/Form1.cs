@@ -599,7 +599,7 @@ conf.SaveDefaultGearSettingsFile(GearConfigDirectory);
                     conf.CL_Limit_High = 4.0m;
                     UsbCommsAllowed = true;
                     all_blocked = false;
-                    pictureBox1.BackgroundImage = Image.FromFile(Application.StartupPath + @"\images\dl500.png");
+                    pictureBox1.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "images", "dl500.png"));
                     cur_minor = sw_minor;
                   }
               }
@@ -635,7 +635,7 @@ conf.SaveDefaultGearSettingsFile(GearConfigDirectory);
                     conf.CL_Limit_High = 4.0m;
                     UsbCommsAllowed = true;
                     all_blocked = false;
-                    pictureBox1.BackgroundImage = Image.FromFile(Application.StartupPath + @"\images\dl500.png");
+                    pictureBox1.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "images", "dl500.png"));
                     cur_minor = sw_minor;
                   }
 
@@ -670,7 +670,7 @@ conf.SaveDefaultGearSettingsFile(GearConfigDirectory);
                     conf.CL_Limit_High = 4.0m;
                     UsbCommsAllowed = true;
                     all_blocked = false;
-                    pictureBox1.BackgroundImage = Image.FromFile(Application.StartupPath + @"\images\dl600.png");
+                    pictureBox1.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "images", "dl600.png"));
                     cur_minor = sw_minor;
                   }
 
@@ -706,7 +706,7 @@ conf.SaveDefaultGearSettingsFile(GearConfigDirectory);
                   conf.CL_Limit_High = 4.0m;
                   UsbCommsAllowed = true;
                   all_blocked = false;
-                  pictureBox1.BackgroundImage = Image.FromFile(Application.StartupPath + @"\images\dl550.png");
+                  pictureBox1.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "images", "dl550.png"));
                   cur_minor = sw_minor;
                 }
               }
@@ -731,7 +731,7 @@ conf.SaveDefaultGearSettingsFile(GearConfigDirectory);
                   conf.CL_Limit_High = 4.0m;
                   UsbCommsAllowed = true;
                   all_blocked = false;
-                  pictureBox1.BackgroundImage = Image.FromFile(Application.StartupPath + @"\images\dl650.png");
+                  pictureBox1.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "images", "dl650.png"));
                   cur_minor = sw_minor;
                 }
 
@@ -759,7 +759,7 @@ conf.SaveDefaultGearSettingsFile(GearConfigDirectory);
               conf.CL_Limit_High = 4.0m;
               UsbCommsAllowed = true;
               all_blocked = false;
-              pictureBox1.BackgroundImage = Image.FromFile(Application.StartupPath + @"\images\dl650.png");
+              pictureBox1.BackgroundImage = Image.FromFile(Path.Combine(Application.StartupPath, "images", "dl650.png"));
               cur_minor = sw_minor;
             }
 

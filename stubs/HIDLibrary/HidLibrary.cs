@@ -69,8 +69,10 @@ namespace HIDLibrary
 
         public void Open(DeviceMode read, DeviceMode write)
         {
-            // Like the real library, removal is reported from a background thread.
-            watch = new Timer(_ => CheckPlugged(), null, 500, 500);
+            // Removal is watched from a background thread and reported on the thread that
+            // opened the device, when that thread runs a message loop.
+            SynchronizationContext context = SynchronizationContext.Current;
+            watch = new Timer(_ => { if (context != null) context.Post(__ => CheckPlugged(), null); else CheckPlugged(); }, null, 500, 500);
             if (Inserted != null) Inserted();
         }
 
