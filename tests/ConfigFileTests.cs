@@ -1,0 +1,139 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using RALRIRO;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Config files and gear profiles, through the window and ConfigDL5XX.</summary>
+    [Collection("ui")]
+    public class ConfigFileTests
+    {
+        static readonly string Configs = Path.Combine(Application.StartupPath, "Controller Profiles");
+        static readonly string Gears = Path.Combine(Application.StartupPath, "Gear Profiles");
+
+        public ConfigFileTests()
+        {
+            Plug.Reset();
+            File.WriteAllText(Path.Combine(Application.StartupPath, "ss_done.txt"), "True");
+            foreach (string f in Directory.GetFiles(Gears).Where(f => !f.EndsWith("default.gxs"))) File.Delete(f);
+        }
+
+        static Window Loaded()
+        {
+            MainWindowTests.ControllerWithConfig();
+            Window w = new Window("Yes");
+            w.Connect();
+            Plug.ClearSent();
+            return w;
+        }
+
+        /// <summary>A config fetched from the server loads by name, as Load Config File does with the chosen file.</summary>
+        static void AutoLoad(Window w, string name)
+        {
+            Ui.Set(w.Form, "config_auto_load_file_name", name);
+            Ui.Set(w.Form, "config_file_auto_load", true);
+            w.Click("timer1_Tick");
+        }
+
+        static void WriteProfile(string name, int runtime)
+        {
+            ConfigDL5XX.gearsettings g = new ConfigDL5XX.gearsettings { Runtime = runtime };
+            using (FileStream fs = File.Create(Path.Combine(Gears, name + ".gxs")))
+                new XmlSerializer(typeof(ConfigDL5XX.gearsettings)).Serialize(fs, g);
+        }
+
+        [Fact]
+        public void Save_ThenLoad_GivesTheSameSettings_AndDownloadsThem()
+        {
+            using (Window w = Loaded())
+            {
+                w.Get<RALRIRONumericUpDown>("tb32").Value = 70;
+                w.Conf.config_file_name = "mine.cxo";
+                w.Click("saveConfigFileToolStripMenuItem_Click");
+                Assert.True(File.Exists(Path.Combine(Configs, "mine.cxo")));
+
+                w.Get<RALRIRONumericUpDown>("tb32").Value = 50;
+                AutoLoad(w, "mine.cxo");
+                Assert.Equal(70m, w.Get<RALRIRONumericUpDown>("tb32").Value);
+                Assert.Equal(70, w.Conf.servos.servos[2].Open);
+                Assert.Equal("mine.cxo", w.Conf.config_file_name);
+                Assert.NotEmpty(Plug.Sent(0x11));
+                Assert.Equal(1, Plug.Sent(0x42).Last()[2]);
+            }
+        }
+
+        [Fact]
+        public void Refusals_DefaultName_NoName_AndAFileThatIsNotAConfig()
+        {
+            using (Window w = Loaded())
+            {
+                File.WriteAllText(Path.Combine(Configs, "default.cxo"), "unchanged");
+                w.Conf.config_file_name = "default.cxo";
+                w.Click("saveConfigFileToolStripMenuItem_Click");
+                Assert.True(w.Dialogs.Showed("You cannot save the file as the 'default'"));
+                Assert.Equal("unchanged", File.ReadAllText(Path.Combine(Configs, "default.cxo")));
+
+                w.Click("ExtractControllerGearProfilesToolStripMenuItem_Click");
+                Assert.True(w.Dialogs.Showed("First save the config."));
+
+                File.WriteAllText(Path.Combine(Configs, "notes.cxo"), "not a config");
+                AutoLoad(w, "notes.cxo");
+                Assert.True(w.Dialogs.Showed("There was a problem loading the profile"));
+                Assert.False(w.Get<bool>("bConfigHasBeenLoaded"));
+            }
+        }
+
+        [Fact]
+        public void GearProfilePicked_LandsInThatGearsMotor_AndIsDownloaded()
+        {
+            WriteProfile("fast", 4321);
+            using (Window w = Loaded())
+            {
+                w.Call("PopulateGearTypeDropDowns");
+                ComboBox left = w.Get<ComboBox>("comboBox2");
+                left.SelectedIndex = left.FindStringExact("fast");
+                Assert.Equal(4321, w.Conf.motors.motors[1].GearSettings.Runtime);
+                Assert.Equal("fast", w.Conf.motors.motors[1].FileName);
+                byte[] q = Plug.Sent(0x25).Last(x => x[2] == 1);
+                Assert.Equal(4321, q[10] << 8 | q[11]);
+            }
+        }
+
+        [Fact]
+        public void Extract_WritesTheThreeProfilesOfTheSavedConfig()
+        {
+            using (Window w = Loaded())
+            {
+                w.Conf.config_file_name = "plane.cxo";
+                w.Click("ExtractControllerGearProfilesToolStripMenuItem_Click");
+                Assert.True(w.Dialogs.Showed("Gear Profiles Saved"));
+                Assert.True(new[] { "plane-NG", "plane-MGL", "plane-MGR" }.All(n => File.Exists(Path.Combine(Gears, n + ".gxs"))));
+                Assert.Contains("plane-MGL", w.Get<ComboBox>("cmbGearType").Items.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void GearProfilesTab_ShowsTheChosenProfile_AndSavesItBack()
+        {
+            WriteProfile("slow", 9000);
+            using (Window w = Loaded())
+            {
+                w.Call("PopulateGearTypeDropDowns");
+                ComboBox type = w.Get<ComboBox>("cmbGearType");
+                type.SelectedIndex = type.FindStringExact("slow");
+                ConfigDL5XX.gearsettings shown = w.Get<ConfigDL5XX.gearsettings>("gearsettings");
+                Assert.Equal(9000, shown.Runtime);
+                Assert.Same(shown, w.Get<PropertyGrid>("propertyGrid1").SelectedObject);
+                Assert.Equal("slow", w.Get<string>("gearfilename"));
+
+                shown.Runtime = 7000;
+                w.Click("btnGearProfileSave_Click");
+                using (FileStream fs = File.OpenRead(Path.Combine(Gears, "slow.gxs")))
+                    Assert.Equal(7000, ((ConfigDL5XX.gearsettings)new XmlSerializer(typeof(ConfigDL5XX.gearsettings)).Deserialize(fs)).Runtime);
+            }
+        }
+    }
+}
