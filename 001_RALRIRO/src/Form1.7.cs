@@ -142,10 +142,10 @@ namespace RALRIRO
             // is started.
             if (device_type == USB.DEVICE_TYPE.DLxxx ||
                 device_type == USB.DEVICE_TYPE.DLxxxNP)
-                info.FileName = Application.StartupPath + @"\Flash\PIC_BL.exe";
+                info.FileName = Path.Combine(Application.StartupPath, "Flash", "PIC_BL.exe");
             else if (device_type == USB.DEVICE_TYPE.DLx5x ||
                      device_type == USB.DEVICE_TYPE.DLx5xNP)
-                info.FileName = Application.StartupPath + @"\Flash2\PIC_BL.exe";
+                info.FileName = Path.Combine(Application.StartupPath, "Flash2", "PIC_BL.exe");
             // CreateNoWindow only takes effect when UseShellExecute is false; with the default
             // shell launch the flasher can still show its own window.
             info.CreateNoWindow = true;
