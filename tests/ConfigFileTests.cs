@@ -17,18 +17,9 @@ namespace Tests
         public ConfigFileTests()
         {
             Plug.Reset();
-            File.WriteAllText(Path.Combine(Application.StartupPath, "ss_done.txt"), "True");
             foreach (string f in Directory.GetFiles(Gears).Where(f => !f.EndsWith("default.gxs"))) File.Delete(f);
         }
 
-        static Window Loaded()
-        {
-            MainWindowTests.ControllerWithConfig();
-            Window w = new Window("Yes");
-            w.Connect();
-            Plug.ClearSent();
-            return w;
-        }
 
         /// <summary>A config fetched from the server loads by name, as Load Config File does with the chosen file.</summary>
         static void AutoLoad(Window w, string name)
@@ -48,7 +39,7 @@ namespace Tests
         [Fact]
         public void Save_ThenLoad_GivesTheSameSettings_AndDownloadsThem()
         {
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded("Yes"))
             {
                 w.Get<RALRIRONumericUpDown>("tb32").Value = 70;
                 w.Conf.config_file_name = "mine.cxo";
@@ -68,7 +59,7 @@ namespace Tests
         [Fact]
         public void Refusals_DefaultName_NoName_AndAFileThatIsNotAConfig()
         {
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded("Yes"))
             {
                 File.WriteAllText(Path.Combine(Configs, "default.cxo"), "unchanged");
                 w.Conf.config_file_name = "default.cxo";
@@ -90,7 +81,7 @@ namespace Tests
         public void GearProfilePicked_LandsInThatGearsMotor_AndIsDownloaded()
         {
             WriteProfile("fast", 4321);
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded("Yes"))
             {
                 w.Call("PopulateGearTypeDropDowns");
                 ComboBox left = w.Get<ComboBox>("comboBox2");
@@ -105,7 +96,7 @@ namespace Tests
         [Fact]
         public void Extract_WritesTheThreeProfilesOfTheSavedConfig()
         {
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded("Yes"))
             {
                 w.Conf.config_file_name = "plane.cxo";
                 w.Click("ExtractControllerGearProfilesToolStripMenuItem_Click");
@@ -119,7 +110,7 @@ namespace Tests
         public void GearProfilesTab_ShowsTheChosenProfile_AndSavesItBack()
         {
             WriteProfile("slow", 9000);
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded("Yes"))
             {
                 w.Call("PopulateGearTypeDropDowns");
                 ComboBox type = w.Get<ComboBox>("cmbGearType");

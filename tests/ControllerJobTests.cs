@@ -13,25 +13,15 @@ namespace Tests
         public ControllerJobTests()
         {
             Plug.Reset();
-            // The first-run servo guide prompt has been seen.
-            File.WriteAllText(Path.Combine(Application.StartupPath, "ss_done.txt"), "True");
         }
 
-        static Window Loaded()
-        {
-            MainWindowTests.ControllerWithConfig();
-            Window w = new Window();
-            w.Connect();
-            Plug.ClearSent();
-            return w;
-        }
 
         static int BE16(byte[] q, int i) { return q[i] << 8 | q[i + 1]; }
 
         [Fact]
         public void RetractAndExtend_SendStickSequences_AndTheButtonsFollowTheGear()
         {
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded())
             {
                 w.Click("button8_Click");
                 Assert.Equal(6, Plug.Sent(0x4B).Last()[2]);
@@ -57,7 +47,7 @@ namespace Tests
         [Fact]
         public void Download_SendsTheSequencesAndEndPoints_UnlessTheSequenceIsUnderWay()
         {
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded())
             {
                 w.Click("downloadConfigToControlUnitToolStripMenuItem_Click");
                 Assert.NotEmpty(Plug.Sent(0x14));
@@ -77,7 +67,7 @@ namespace Tests
         [Fact]
         public void SaveInControlUnit_MarksTheConfigValidAndSavesIt()
         {
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded())
             {
                 w.Click("saveConfigInControlUnitToolStripMenuItem1_Click");
                 Assert.Equal(1, Plug.Sent(0x42).Last()[2]);
@@ -89,7 +79,7 @@ namespace Tests
         [Fact]
         public void ServoMove_SelectsTheServo_MovesItLive_AndDeselects()
         {
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded())
             {
                 FButton move = w.Get<FButton>("fbtn_G2D1_Move");
                 w.Call("MoveLabel_Click", move, System.EventArgs.Empty);
@@ -113,7 +103,7 @@ namespace Tests
         [Fact]
         public void EndPointBox_SendsTheServosPositions()
         {
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded())
             {
                 w.Get<RALRIRONumericUpDown>("tb32").Value = 70;
                 byte[] q = Plug.Sent(0x35).Last();
@@ -124,7 +114,7 @@ namespace Tests
         [Fact]
         public void Steering_ChangesGoToTheController()
         {
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded())
             {
                 w.Get<RALRIRONumericUpDown>("numericUpDownNGTPOS").Value = 77;
                 byte[] nose = Plug.Sent(0x18).Last(q => q[2] == 0);
@@ -137,7 +127,7 @@ namespace Tests
         [Fact]
         public void FrameRate_GearActive_DoorAll_ClearErrors_AndPwm()
         {
-            using (Window w = Loaded())
+            using (Window w = MainWindowTests.Loaded())
             {
                 w.Get<RadioButton>("rbfr3").Checked = true;
                 Assert.Equal(w.Conf.servos._frm18.GetFrameRate(), BE16(Plug.Sent(0x1A).Last(), 2));

@@ -23,6 +23,17 @@ namespace Tests
             usb.SetConfig(true);
         }
 
+        /// <summary>The window connected to a controller that holds a config, with the first-run guide seen.</summary>
+        internal static Window Loaded(string answer = "OK")
+        {
+            File.WriteAllText(Path.Combine(Application.StartupPath, "ss_done.txt"), "True");
+            ControllerWithConfig();
+            Window w = new Window(answer);
+            w.Connect();
+            Plug.ClearSent();
+            return w;
+        }
+
         [Fact]
         public void Start_OpensTheWindowWithItsTabsAndDefaultProfiles()
         {

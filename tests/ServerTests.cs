@@ -18,7 +18,6 @@ namespace Tests
         public ServerTests()
         {
             Plug.Reset();
-            File.WriteAllText(Path.Combine(Application.StartupPath, "ss_done.txt"), "True");
         }
 
         static string UploadResult()
@@ -32,10 +31,8 @@ namespace Tests
         [Fact]
         public void Send_ThenGet_BringsTheConfigBackAndLoadsIt()
         {
-            MainWindowTests.ControllerWithConfig();
-            using (Window w = new Window("Yes"))
+            using (Window w = MainWindowTests.Loaded("Yes"))
             {
-                w.Connect();
                 w.Get<RALRIRONumericUpDown>("tb32").Value = 60;
                 w.Conf.config_file_name = "trip.cxo";
                 w.Click("sendFilesToolStripMenuItem_Click");
@@ -64,10 +61,8 @@ namespace Tests
             SetFtpUrl(config, "ftp://127.0.0.1:2129/");
             try
             {
-                MainWindowTests.ControllerWithConfig();
-                using (Window w = new Window("Yes"))
+                using (Window w = MainWindowTests.Loaded("Yes"))
                 {
-                    w.Connect();
                     w.Conf.config_file_name = "trip.cxo";
                     DateTime start = DateTime.Now;
                     w.Click("sendFilesToolStripMenuItem_Click");
