@@ -98,7 +98,7 @@ namespace Tests
                 w.Connect();
                 Plug.Devices();
                 Ui.Pump(1500);
-                Assert.False(w.Usb.bDeviceIsConnected);
+                Assert.False(w.Usb.bDeviceIsConnected || w.Usb.bDeviceCommsAllowed);
                 Assert.Equal("Device Removed", w.Get<ToolStripStatusLabel>("tssl1").Text);
                 Assert.False(w.Get<Timer>("tmrMonitor").Enabled);
                 Plug.Devices(Plug.Controller);

@@ -155,7 +155,6 @@ namespace Tests
 
         public void Dispose()
         {
-            Ui.Set(Form, "bConfigHasBeenLoaded", false);
             Form.Dispose();
             Dialogs.Dispose();
         }

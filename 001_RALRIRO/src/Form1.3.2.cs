@@ -301,6 +301,7 @@ namespace RALRIRO {
         void usb_DeviceRemoveEvent(object sender,USB.FindDeviceReturnEventArgs e) {
             usb.bDeviceIsConnected=false;
             usb.bDeviceIsSetup=false;
+            UsbCommsAllowed=false;
             config_downloaded=false;
             ConfigHasBeenSaved=false;
             bConfigHasBeenLoaded=false;
