@@ -57,7 +57,25 @@ namespace Tests
             Assert.Contains("No bootloader device found.", Run("image.bin"));
             Plug.Devices(Plug.Bootloader);
             Assert.Contains("Firmware image not found: missing.bin", Run("missing.bin"));
-            Assert.Contains("No firmware image given.", Run());
+        }
+
+        [Fact]
+        public void Start_WithNoImage_AsksForOneAndShowsTheResult()
+        {
+            Plug.Devices(Plug.Bootloader);
+            string file = Path.GetTempFileName();
+            File.WriteAllBytes(file, new byte[] { 1, 2, 3, 4, 5 });
+            using (Dialogs dialogs = new Dialogs("Open") { FileName = file })
+            {
+                Run();
+                Assert.True(dialogs.Showed("Firmware image"));
+                Assert.True(dialogs.Showed("Programmed and verified 5 bytes at 0x1000."));
+            }
+            using (Dialogs dialogs = new Dialogs("Cancel"))
+            {
+                Run();
+                Assert.True(dialogs.Showed("No firmware image chosen."));
+            }
         }
     }
 }

@@ -55,12 +55,13 @@ namespace Tests
 
     /// <summary>
     /// Answers the message boxes that open while it lives: with the button named by answer where
-    /// the box has it, else OK, else by closing it. Keeps each box's text.
+    /// the box has it, else OK, else by closing it. Keeps each box's text. Types FileName, where
+    /// set, into a file dialog's name box.
     /// </summary>
     sealed class Dialogs : IDisposable
     {
         public readonly List<string> Seen = new List<string>();
-        public string Answer;
+        public string Answer, FileName;
         readonly Timer timer = new Timer { Interval = 50 };
 
         public Dialogs(string answer = "OK")
@@ -72,6 +73,8 @@ namespace Tests
                 {
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Seen.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                    foreach (ComboBox name in f.Controls.OfType<ComboBox>().Where(c => FileName != null && c.DropDownStyle == ComboBoxStyle.DropDown))
+                        name.Text = FileName;
                     List<Button> buttons = f.Controls.OfType<Button>().ToList();
                     Button b = buttons.FirstOrDefault(x => x.Text.Replace("&", "") == Answer) ?? buttons.FirstOrDefault(x => x.Text.Replace("&", "") == "OK");
                     if (b != null) b.PerformClick(); else f.Close();

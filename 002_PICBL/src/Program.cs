@@ -1,15 +1,30 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 
 namespace PIC_BL
 {
     /// <summary>
     /// Flashes a firmware image (a raw binary for the start of program memory) through the
     /// bootloader: erase, program packet by packet, read back to verify, sign and reset.
+    /// Started with no image (as the Flash menu starts it), it asks for one and shows what it
+    /// says in a message box.
     /// </summary>
     public static class Program
     {
+        [STAThread]
         public static int Main(string[] args)
+        {
+            if (args.Length > 0)
+                return Flash(args[0]);
+            StringWriter said = new StringWriter();
+            Console.SetOut(said);
+            int result = Flash(null);
+            MessageBox.Show(said.ToString(), "PIC_BL");
+            return result;
+        }
+
+        static int Flash(string file)
         {
             USB usb = new USB();
             if (usb.FindDevice().return_value != USB.FindDeviceReturn.return_values.SingleDeviceFound)
@@ -34,12 +49,16 @@ namespace PIC_BL
                     length = info.RegionSize(n);
                 }
             }
-            if (args.Length == 0 || !File.Exists(args[0]))
+            if (file == null)
+                using (OpenFileDialog dialog = new OpenFileDialog { Title = "Firmware image" })
+                    if (dialog.ShowDialog() == DialogResult.OK)
+                        file = dialog.FileName;
+            if (file == null || !File.Exists(file))
             {
-                Console.WriteLine(args.Length == 0 ? "No firmware image given." : "Firmware image not found: " + args[0]);
+                Console.WriteLine(file == null ? "No firmware image chosen." : "Firmware image not found: " + file);
                 return 1;
             }
-            byte[] image = File.ReadAllBytes(args[0]);
+            byte[] image = File.ReadAllBytes(file);
             if (start < 0 || image.Length > length)
             {
                 Console.WriteLine("The image does not fit in program memory.");
