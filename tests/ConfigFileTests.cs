@@ -42,16 +42,24 @@ namespace Tests
             using (Window w = MainWindowTests.Loaded("Yes"))
             {
                 w.Get<RALRIRONumericUpDown>("tb32").Value = 70;
+                w.Get<RALRIROCheckBox>("checkBoxNGRev").Checked = false;
                 w.Conf.config_file_name = "mine.cxo";
                 w.Click("saveConfigFileToolStripMenuItem_Click");
                 Assert.True(File.Exists(Path.Combine(Configs, "mine.cxo")));
 
                 w.Get<RALRIRONumericUpDown>("tb32").Value = 50;
+                w.Get<RALRIROCheckBox>("checkBoxNGRev").Checked = true;
+                Plug.ClearSent();
                 AutoLoad(w, "mine.cxo");
                 Assert.Equal(70m, w.Get<RALRIRONumericUpDown>("tb32").Value);
                 Assert.Equal(70, w.Conf.servos.servos[2].Open);
+                Assert.False(w.Get<RALRIROCheckBox>("checkBoxNGRev").Checked);
                 Assert.Equal("mine.cxo", w.Conf.config_file_name);
                 Assert.NotEmpty(Plug.Sent(0x11));
+                // Steering, frame rate, door actions and gear link go out too, though the window
+                // sent none of them since it started.
+                Assert.Equal(0, Plug.Sent(0x18).Last(q => q[2] == 0)[3]);
+                Assert.True(new byte[] { 0x1A, 0x50, 0x51, 0x52 }.All(c => Plug.Sent(c).Any()));
                 Assert.Equal(1, Plug.Sent(0x42).Last()[2]);
             }
         }

@@ -108,7 +108,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MonitorPoll_FollowsTheGearAndItsFailures()
+        public void MonitorPoll_FollowsTheGearItsCurrentsAndFailures()
         {
             Plug.Devices(Plug.Controller);
             using (Window w = new Window())
@@ -118,6 +118,7 @@ namespace Tests
                 w.Usb.Set_Stick_Seq(6);
                 w.Poll();
                 Assert.Equal(1, w.Conf.controller.SeqPos);
+                Assert.Equal(new[] { "0.70A", "0.77A", "0.84A" }, new[] { "lblM1B", "lblM2B", "lblM3B" }.Select(n => w.Get<Label>(n).Text));
                 w.Poll();
                 Assert.Equal(3, w.Conf.controller.SeqPos);
                 Assert.Equal(3, w.Conf.motors.motors[1].FailReasonUp);

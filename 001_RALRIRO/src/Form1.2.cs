@@ -265,12 +265,20 @@ namespace RALRIRO
             {
                 checkBoxNGRev.neChecked = true;
             }
+            else
+            {
+                checkBoxNGRev.neChecked = false;
+            }
 
             // RUDDER
 
             if (conf.other.RudderServo.Reverse == 1)
             {
                 checkBoxRRev.neChecked = true;
+            }
+            else
+            {
+                checkBoxRRev.neChecked = false;
             }
 
             //------

@@ -707,8 +707,10 @@ namespace RALRIRO
                 timeBar2.AddSwitchPoint(2, 10400, 10600, GD2Color, true, "");
                 timeBar2.AddSwitchPoint(2, 10600, 10800, GD1Color, true, "");
 
-                // Marks the config as loaded but not yet downloaded or saved.
+                // Marks the config as loaded but not yet downloaded or saved, and every settings
+                // group as unsent.
                 bConfigHasBeenLoaded = true;
+                SteeringSettingsHaveChanged = FrameRatesHaveChanged = CustomSettingsHaveChanged = true;
                 all_blocked = false;
                 UIActivate(true);
                 FileMenusActivate(true);

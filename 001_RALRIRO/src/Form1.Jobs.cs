@@ -8,6 +8,8 @@ namespace RALRIRO
     {
         #region Download parts
 
+        // Each part keeps its flag set while no controller takes commands, so they go out later.
+
         /// <summary>Sends the nose gear and rudder steering settings when they changed.</summary>
         private void UpdateSequenceSteeringSettings()
         {
@@ -18,7 +20,7 @@ namespace RALRIRO
             usb.SetSteeringServo(0, n.Reverse, (byte)n.PositiveTravel, (byte)n.NegativeTravel, (byte)n.Trim, (byte)n.TrimSign, r.Mode);
             Sleep(offset);
             usb.SetSteeringServo(1, r.Reverse, (byte)r.PositiveTravel, (byte)r.NegativeTravel, (byte)r.Trim, (byte)r.TrimSign, r.Mode);
-            SteeringSettingsHaveChanged = false;
+            SteeringSettingsHaveChanged = !UsbCommsAllowed;
         }
 
         /// <summary>Sends the active servo frame rate when it changed.</summary>
@@ -26,7 +28,7 @@ namespace RALRIRO
         {
             if (!FrameRatesHaveChanged || ui_init) return;
             SetFrameRatesBody();
-            FrameRatesHaveChanged = false;
+            FrameRatesHaveChanged = !UsbCommsAllowed;
         }
 
         /// <summary>Sends the gear-door actions and the gear link when they changed.</summary>
@@ -41,7 +43,7 @@ namespace RALRIRO
             usb.SetCustomSettingsGearDoor_GearGoingDown(down.Type, down.G1D1, down.G1D2, down.G2D1, down.G2D2, down.G3D1, down.G3D2);
             Sleep(offset);
             usb.SetGearActionsGearLink(conf.geardoorsettings.GearLink);
-            CustomSettingsHaveChanged = false;
+            CustomSettingsHaveChanged = !UsbCommsAllowed;
         }
 
         private void ClearServoSettings()

@@ -151,9 +151,11 @@ namespace RALRIRO
                 if (e.seq_pos == 1 || e.seq_pos == 2)
                     cc_gear[m].add_sample(amps[m], e.seq_pos == 1 ? 1 : 0);
             }
-            // The run currents shown: lblM1B in the nose gear's box, lblM2B in the left main gear's.
+            // The run currents shown: lblM1B in the nose gear's box, lblM2B in the left main gear's,
+            // lblM3B in the right main gear's.
             lblM1B.Text = amps[0].ToString("0.00") + "A";
             lblM2B.Text = amps[1].ToString("0.00") + "A";
+            lblM3B.Text = amps[2].ToString("0.00") + "A";
             label43.Text = e.seq_pos.ToString();
             if (BatVoltageEvent != null)
                 BatVoltageEvent(this, new BVEventArgs { bv = e.vin / 1000.0 });

@@ -82,6 +82,8 @@ namespace HIDLibrary
                     return true;
                 case 0x23:
                     Copy(failReason, 0, r, 47, 3);
+                    // While the gear moves, each motor draws a run current (1 = 7 mA).
+                    for (int m = 0; m < 3 && (seqPos == 1 || seqPos == 2); m++) r[3 + 2 * m] = (byte)(100 + 10 * m);
                     r[52] = seqPos;
                     if (pendingSeqPos != 0) { seqPos = pendingSeqPos; pendingSeqPos = 0; }
                     return true;
