@@ -23,7 +23,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Program_ThenReadData_GivesBackWhatWasProgrammed()
+        public void Program_ThenReadData_GivesBackWhatWasProgrammed_AndUnplugIsReported()
         {
             Plug.Devices(Plug.Bootloader);
             PIC_BL.USB usb = new PIC_BL.USB();
@@ -34,6 +34,13 @@ namespace Tests
             PIC_BL.packet back = usb.ReadData(0x1234, 16);
             Assert.Equal(0x1234, back.Address);
             Assert.Equal(p.bytes.Skip(48), back.bytes.Skip(48));
+
+            int removed = 0;
+            usb.DeviceRemoveEvent += (s, e) => removed++;
+            Plug.Devices();
+            Ui.Pump(1500);
+            Assert.Equal(1, removed);
+            Assert.Equal(7, new PIC_BL.unlock { UnlockValue = 7 }.UnlockValue);
         }
 
         [Fact]

@@ -45,7 +45,7 @@ namespace PIC_BL
         }
 
         public byte Command { get { return makebyte(0); } set { setbyte(0, value); } }
-        public byte UnlockValue { get { return makebyte(1); } set { setbyte(2, value); } }
+        public byte UnlockValue { get { return makebyte(1); } set { setbyte(1, value); } }
     }
 
     public class USB
@@ -181,13 +181,14 @@ namespace PIC_BL
         }
 
         /// <summary>
-        /// Removal only clears bDeviceIsConnected. After that every command method returns early
-        /// (null or nothing) until FindDevice succeeds again.
+        /// Removal clears bDeviceIsConnected and raises DeviceRemoveEvent. After that every command
+        /// method returns early (null or nothing) until FindDevice succeeds again.
         /// </summary>
         private void HidDevice_Removed()
         {
             FindDeviceReturnEventArgs e = new FindDeviceReturnEventArgs();
             bDeviceIsConnected = false;
+            RaiseDeviceRemoveEvent(e);
         }
 
         private void HidDevice_Inserted()
