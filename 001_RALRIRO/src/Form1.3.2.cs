@@ -37,8 +37,8 @@ namespace RALRIRO {
                 XmlSerializer serializer1 = new XmlSerializer(typeof(ConfigDL5XX.gearsettings));
                 FileStream fs = null;
                     fs = System.IO.File.Open(GearConfigDirectory + fn + ".gxs",System.IO.FileMode.Open,System.IO.FileAccess.Read);
-                ConfigDL5XX.gearsettings gs1 = (ConfigDL5XX.gearsettings)serializer1.Deserialize(fs);
-                fs.Close();
+                ConfigDL5XX.gearsettings gs1;
+                using (fs) gs1 = (ConfigDL5XX.gearsettings)serializer1.Deserialize(fs);
 
 
                 // Tag "1", "2" and "3" map to motors 0, 1 and 2; any other Tag loads the file but

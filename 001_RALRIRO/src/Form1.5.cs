@@ -36,6 +36,7 @@ namespace RALRIRO
             // Whatever the dialog returns becomes the extra folder part of the server path, used
             // by the FTP name helpers below.
             ftp_path_add = ufc.code;
+            ufc.Dispose();
 
                 FileUpload f = new FileUpload(); f.l = this.Location;
             f.Text = "File Upload";

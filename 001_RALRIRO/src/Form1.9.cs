@@ -120,6 +120,7 @@ namespace RALRIRO
                 max_current_up = 0;
                 avg_current_up = 0;
                 max_current_down = 0;
+                avg_current_down = 0;
                 up_cnt = 0;
                 down_cnt = 0;
             }

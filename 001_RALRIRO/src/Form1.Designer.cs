@@ -734,7 +734,7 @@ namespace RALRIRO
             this.tb22.Location = new System.Drawing.Point(116, 15);
             this.tb22.Margin = new System.Windows.Forms.Padding(1);
             this.tb22.Maximum = new decimal(new int[] { 140, 0, 0, 0 });
-            this.tb22.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.tb22.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
             this.tb22.Name = "tb22";
             this.tb22.ReadOnly = false;
             this.tb22.RightToLeft = System.Windows.Forms.RightToLeft.Yes;

@@ -741,6 +741,11 @@ conf.SaveDefaultGearSettingsFile(GearConfigDirectory);
                 SoftwareMessage("DL650", hw_major, hw_minor, sw_major, sw_minor, DL600_REQUIRED_SW_MAJOR, DL600_REQUIRED_SW_MINOR);
               }  // else not correct software major version
             } // else DL650 6.5
+            else
+            {
+              MessageBox.Show("Your controller is not supported ", "Information",
+                     MessageBoxButtons.OK, MessageBoxIcon.Information);
+            } // else not supported hardware
             break;
       case 5:  // DL660
         if ((hw_major == 7) && (hw_minor == 0))
@@ -769,6 +774,11 @@ conf.SaveDefaultGearSettingsFile(GearConfigDirectory);
             SoftwareMessage("DL660", hw_major, hw_minor, sw_major, sw_minor, DL600_REQUIRED_SW_MAJOR, DL600_REQUIRED_SW_MINOR);
           }  // else not correct software major version
         } // if DL660 7.0
+        else
+        {
+          MessageBox.Show("Your controller is not supported ", "Information",
+                     MessageBoxButtons.OK, MessageBoxIcon.Information);
+        } // else not supported hardware
         break;
       // Any hardware type code outside 1 to 5 is reported as unsupported, and comms stay blocked.
       default:

@@ -307,7 +307,7 @@ namespace RALRIRO
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
                 this.BlackBrush.Dispose();
                 this.BlackBrush.Dispose();
@@ -318,7 +318,7 @@ namespace RALRIRO
                 this.WhiteBrush.Dispose();
                 this.blueBrush.Dispose();
                 this.BlackPen.Dispose();
-                components.Dispose();
+                if (components != null) components.Dispose();
             }
             base.Dispose(disposing);
         }

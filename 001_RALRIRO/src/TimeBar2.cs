@@ -120,9 +120,8 @@ public class TimeBar : UserControl
             v = value;
             if (v > max) v = max;
             if (v < min) v = min;
-            // pos depends on Width and the borders at the time of the call. It is not recomputed
-            // on resize or after Paint changes the borders, so the thumb can lag until Value is
-            // set again.
+            // pos depends on Width and the borders at the time of the call. Paint works it out
+            // again, so the thumb follows a resize or a change of the borders.
             pos = GetPositionForValue(v);
 
             // Subscribers always receive null EventArgs, whatever is passed in, and the event
@@ -202,6 +201,7 @@ public class TimeBar : UserControl
             int x_left = border_left;
             int x_right = Width - border_right;
             int x_mid = (int)(((double)innerWidth) / 2) + border_left;
+            pos = GetPositionForValue(v);
 
             // The gradients are built once, from the geometry of the first paint. After a resize
             // or a change in label width, the fill no longer lines up with x_mid.
@@ -238,8 +238,8 @@ public class TimeBar : UserControl
                 int rect_y = 0;
 
                 // The box is placed on the opposite side from the value so it does not cover the
-                // thumb. The test compares against max/2, not against the midpoint of min..max.
-                if (Value < (max / 2))
+                // thumb. The test compares against the midpoint of min..max.
+                if (Value < ((min + max) / 2))
                     rect_x = (Width / 2) + (Width / 5);
                 else
                     rect_x = (Width / 2) - (Width / 5);
@@ -264,14 +264,16 @@ public class TimeBar : UserControl
 
     protected override void Dispose(bool disposing)
     {
-        if (disposing && (components != null))
+        if (disposing)
         {
-            // The gradient brushes exist only after the first paint. Disposing a control that was
-            // never painted hits null here.
-            brushLG1.Dispose();
-            brushLG2.Dispose();
+            // The gradient brushes exist only after the first paint.
+            if (brushes_initialized)
+            {
+                brushLG1.Dispose();
+                brushLG2.Dispose();
+            }
             brushSlider.Dispose();
-            components.Dispose();
+            if (components != null) components.Dispose();
         }
         base.Dispose(disposing);
     }

@@ -294,10 +294,10 @@ namespace RALRIRO
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
                 brushSlider.Dispose();
-                components.Dispose();
+                if (components != null) components.Dispose();
             }
             base.Dispose(disposing);
         }
