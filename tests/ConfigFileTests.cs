@@ -79,9 +79,22 @@ namespace Tests
                 Assert.True(w.Dialogs.Showed("First save the config."));
 
                 File.WriteAllText(Path.Combine(Configs, "notes.cxo"), "not a config");
+                Plug.ClearSent();
                 AutoLoad(w, "notes.cxo");
                 Assert.True(w.Dialogs.Showed("There was a problem loading the profile"));
                 Assert.False(w.Get<bool>("bConfigHasBeenLoaded"));
+                // The config in the window stays, and nothing is sent or saved in its place.
+                Assert.Equal(95, w.Conf.servos.servos[2].Open);
+                Assert.Empty(Plug.Sent(0x11));
+                Assert.Empty(Plug.Sent(0x41));
+                Assert.True(w.Get<Timer>("tmrMonitor").Enabled);
+                File.Delete(Path.Combine(Configs, "notes.cxo"));
+
+                Ui.Set(w.Form, "bConfigHasBeenLoaded", true);
+                Directory.CreateDirectory(Path.Combine(Configs, "taken.cxo"));
+                w.Conf.config_file_name = "taken.cxo";
+                w.Click("saveConfigFileToolStripMenuItem_Click");
+                Assert.True(w.Dialogs.Showed("There was an problem saving the file."));
             }
         }
 
@@ -98,6 +111,13 @@ namespace Tests
                 Assert.Equal("fast", w.Conf.motors.motors[1].FileName);
                 byte[] q = Plug.Sent(0x25).Last(x => x[2] == 1);
                 Assert.Equal(4321, q[10] << 8 | q[11]);
+
+                // A current limit above the ceiling goes out as the ceiling that is shown.
+                ConfigDL5XX.gearsettings g = w.Conf.motors.motors[1].GearSettings;
+                g.ExtendedSettingsUp.CurrentLimitAmps = 4.2m;
+                w.Call("DownloadBodyServos", true);
+                q = Plug.Sent(0x25).Last(x => x[2] == 1);
+                Assert.Equal((int)(g.ExtendedSettingsUp.CurrentLimitAmps / 0.007m), q[3] << 8 | q[4]);
             }
         }
 

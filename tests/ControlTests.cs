@@ -32,6 +32,18 @@ namespace Tests
         }
 
         [Fact]
+        public void NumericUpDown_ArrowClickSteps_UnlessReadOnly()
+        {
+            RALRIRONumericUpDown box = new RALRIRONumericUpDown { Value = 50 };
+            Mouse(box, "OnMouseMove", 5);
+            Mouse(box, "OnMouseClick", 5);
+            Assert.Equal(51m, box.Value);
+            box.ReadOnly = true;
+            Mouse(box, "OnMouseClick", 5);
+            Assert.Equal(51m, box.Value);
+        }
+
+        [Fact]
         public void Slider2_UserMoveRaisesValueChanged_CodeDoesNot()
         {
             Slider2 slider = new Slider2 { Width = 100, SliderLeftMargin = 10, SliderRightMargin = 10, SliderPositions = 2 };

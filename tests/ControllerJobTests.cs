@@ -34,6 +34,13 @@ namespace Tests
                 Assert.Equal("Gear is: Retracted", w.Get<string>("panel2text"));
                 Assert.False(w.Get<Button>("btnRetract").Enabled);
                 Assert.True(w.Get<Button>("btnExtend").Enabled);
+                // The config is unloaded and loaded again while the gear stays retracted.
+                Ui.Set(w.Form, "bConfigHasBeenLoaded", false);
+                w.Click("tmrControlButtons_Tick");
+                w.Click("loadConfigFromControllerClick");
+                w.Click("tmrControlButtons_Tick");
+                Assert.Equal("Gear is: Retracted", w.Get<string>("panel2text"));
+                Assert.False(w.Get<Button>("btnRetract").Enabled);
 
                 w.Click("button9_Click");
                 Assert.Equal(7, Plug.Sent(0x4B).Last()[2]);
@@ -60,6 +67,7 @@ namespace Tests
                 w.Usb.Timer_Set(500);
                 w.Click("downloadConfigToControlUnitToolStripMenuItem_Click");
                 Assert.True(w.Dialogs.Showed("Reverse the sequence to the beginning"));
+                Assert.False((bool)w.Call("remote_downloadConfigToControlUnit_Body"));
                 Assert.Empty(Plug.Sent(0x11));
             }
         }

@@ -1,5 +1,9 @@
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using RALRIRO;
 using Xunit;
@@ -47,6 +51,37 @@ namespace Tests
                 Assert.True(File.Exists(Path.Combine(dir, "Gear Profiles", "default.gxs")));
                 Assert.Equal("Device : Not Connected", w.Get<ToolStripStatusLabel>("tssl1").Text);
                 Assert.Equal("Main Gear Left", w.Get<GroupBox>("groupBoxB_MGL").Text);
+                // No controller has said which flasher it takes, so Flash starts none.
+                w.Click("miFlash500");
+            }
+        }
+
+        [Fact]
+        public void VersionCheck_ReadsTheWholeVersionFile()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            Task.Run(() =>
+            {
+                using (TcpClient c = server.AcceptTcpClient())
+                using (NetworkStream s = c.GetStream())
+                {
+                    s.Read(new byte[4096], 0, 4096);
+                    byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 12\r\n\r\n1.0.123.45\r\n");
+                    s.Write(reply, 0, reply.Length);
+                }
+            });
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
+            try
+            {
+                HelpFunctions help = new HelpFunctions();
+                Assert.Equal(1012345, help.ParseVersion(help.GetWebVersion()));
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                server.Stop();
             }
         }
 

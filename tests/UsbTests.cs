@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using HIDLibrary;
 using RALRIRO;
 using Xunit;
@@ -53,6 +54,14 @@ namespace Tests
             usb.Read_Servo_Sequence(3, 1);
             Assert.Equal(new object[] { (byte)3, (byte)1, (byte)1, (byte)1, 90, 70, 400, 700, (byte)1 },
                 new object[] { got.servo_no, got.seq_no, got.active, got.direction, got.ep_max, got.ep_min, got.seq_start, got.seq_end, got.normal_config });
+        }
+
+        [Fact]
+        public void ServoPwm_SendsTheServoAndTheWholePulseWidth()
+        {
+            Direct().ServoPWM(4, 1500);
+            byte[] q = Plug.Sent(0x36).Single();
+            Assert.Equal(new[] { 4, 1500 }, new[] { q[2], q[3] << 8 | q[4] });
         }
 
         [Fact]

@@ -132,9 +132,9 @@ namespace RALRIRO {
                 // receive null from this property.
                 if (config_file_name != null) {
                     if (config_file_name != "") {
-                        // Only the part before the first dot is kept, so "plane.v2.cxo" gives
-                        // "plane" and ".cxo" gives an empty string.
-                        return config_file_name.Split('.')[0];
+                        // Only the extension is dropped, so "plane.v2.cxo" gives "plane.v2" and
+                        // ".cxo" gives an empty string.
+                        return Path.GetFileNameWithoutExtension(config_file_name);
                     }
                     return "";
                 }
@@ -1411,10 +1411,10 @@ namespace RALRIRO {
             [Browsable(false)]
             public int CurrentLimit {
                 get {
-                    // CurrentLimit is worked out from the stored amps, not from the clamped
-                    // reading, in steps of 0.007 A truncated toward zero. The default 1.2 A gives
-                    // 1.2 / 0.007 = 171.4, returned as 171.
-                    cl = (int)((cla) / ((decimal)0.007));
+                    // CurrentLimit is worked out from the clamped reading, so the controller gets
+                    // the value shown, in steps of 0.007 A truncated toward zero. The default 1.2 A
+                    // gives 1.2 / 0.007 = 171.4, returned as 171.
+                    cl = (int)((CurrentLimitAmps) / ((decimal)0.007));
                     return cl;
                 }
             }

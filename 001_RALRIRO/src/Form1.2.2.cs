@@ -103,7 +103,9 @@ namespace RALRIRO {
             Sleep(5);
         }
         public bool remote_downloadConfigToControlUnit_Body() {
-            usb.Timer_Get(0);
+            if (usb.Timer_Get(0) > (offset)) {
+                return false;
+            }
 
             Sleep(5);
 

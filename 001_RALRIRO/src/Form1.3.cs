@@ -619,6 +619,14 @@ namespace RALRIRO
             // Loads the file, then refreshes hardware and software details before the UI is
             // rebuilt from conf.
             LoadConfigFileBody();
+            // A file that did not load is neither sent nor saved. The monitor and the controls
+            // that the load stopped run again.
+            if (!bConfigHasBeenLoaded)
+            {
+                tmrMonitor.Enabled = true;
+                UIActivate(true);
+                return;
+            }
             Sleep(delay);
             GetAllHWSWDetails();
             Sleep(delay);
@@ -677,11 +685,11 @@ namespace RALRIRO
                 tmrMonitor.Enabled = false;
 
                 fs_conf = File.Open(ofd_conf.FileName, FileMode.Open, FileAccess.Read);
-                conf = new ConfigDL5XX();
-                // Deserialization replaces conf entirely. Any failure lands in the catch, which
-                // marks the config as not loaded.
-                conf = ((ConfigDL5XX)(s.Deserialize(fs_conf)));
-                fs_conf.Close();
+                // Deserialization replaces conf entirely once it has succeeded. Any failure lands
+                // in the catch, which marks the config as not loaded and leaves conf as it was.
+                ConfigDL5XX loaded;
+                using (fs_conf) loaded = ((ConfigDL5XX)(s.Deserialize(fs_conf)));
+                conf = loaded;
 
                 // set Selected config FName
                 conf.config_file_name = ofd_conf.SafeFileName;
@@ -722,8 +730,8 @@ namespace RALRIRO
             }
             catch (Exception)
             {
-                // On any failure the loaded, saved and downloaded flags are cleared and the UI
-                // stays disabled.
+                // On any failure the loaded, saved and downloaded flags are cleared and the UI is
+                // disabled until the caller turns it back on.
                 MessageBox.Show("There was a problem loading the profile", "Error", MessageBoxButtons.OK);
                 config_downloaded = false;
                 bConfigHasBeenLoaded = false;
@@ -761,11 +769,12 @@ namespace RALRIRO
 
                 UserInterfaceToConfig();
 
-                // Any exception from saving is swallowed, and the user gets no message.
+                // Any exception from saving is reported to the user.
                 conf.SaveConfigFile(ControllerConfigDirectory, conf.config_file_name);
             }
             catch (Exception)
             {
+                MessageBox.Show("There was an problem saving the file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

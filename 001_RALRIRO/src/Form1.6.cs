@@ -1017,7 +1017,8 @@ namespace RALRIRO
 				panel6text = "";
 				panel6.Visible = false;
 				// Without loaded configuration, the method returns before the sequence state is
-				// read. SeqPosPrev therefore keeps its old value.
+				// read. SeqPosPrev is reset, so a config loaded later shows the position again.
+				SeqPosPrev = 0x0A;
 				return;
 			}
 

@@ -138,24 +138,24 @@ namespace RALRIRO
             ProcessStartInfo info = new ProcessStartInfo();
             
             // Devices of type DLxxx or DLxxxNP run the flasher from the Flash folder and DLx5x or
-            // DLx5xNP from Flash2; for any other device type FileName stays unset when the process
-            // is started.
+            // DLx5xNP from Flash2; for any other device type there is no flasher to start.
             if (device_type == USB.DEVICE_TYPE.DLxxx ||
                 device_type == USB.DEVICE_TYPE.DLxxxNP)
                 info.FileName = Path.Combine(Application.StartupPath, "Flash", "PIC_BL.exe");
             else if (device_type == USB.DEVICE_TYPE.DLx5x ||
                      device_type == USB.DEVICE_TYPE.DLx5xNP)
                 info.FileName = Path.Combine(Application.StartupPath, "Flash2", "PIC_BL.exe");
+            else
+                return;
             // CreateNoWindow only takes effect when UseShellExecute is false; with the default
             // shell launch the flasher can still show its own window.
             info.CreateNoWindow = true;
-            // Process.Start can return null when no new process is started, so p is not guaranteed
-            // to be set here.
+            // Process.Start can return null when no new process is started, so p is checked.
             using (Process p = Process.Start(info))
             {
                 // The form blocks until the flasher exits, so the user cannot send commands to the
                 // controller while its firmware is being rewritten.
-                p.WaitForExit();
+                if (p != null) p.WaitForExit();
             };
         }
 		//=====================================================================

@@ -15,12 +15,12 @@ namespace RALRIRO
 
         /// <summary>
         /// Joins all the decimal digits in s into one integer, ignoring every other character, so
-        /// "1.2.3" gives 123 and a string with no digits gives 0. The digit buffer holds four
-        /// digits.
+        /// "1.2.3" gives 123 and a string with no digits gives 0. The digit buffer holds one
+        /// digit for each character of s.
         /// </summary>
         public int ParseVersion(string s)
         {
-            Byte[] num = new Byte[4];
+            Byte[] num = new Byte[s.Length];
             Byte num_index = 0x00;
             int ret_number = 0;
             foreach (char c in s)
@@ -45,8 +45,8 @@ namespace RALRIRO
         }
 
         /// <summary>
-        /// Reads the whole response in chunks of up to 10 bytes, but keeps only the last non-empty
-        /// chunk. Any failure, or an empty body, returns "".
+        /// Reads the whole response in chunks of up to 10 bytes and joins them. Any failure, or an
+        /// empty body, returns "".
         /// </summary>
         public string GetWebVersion()
         {
@@ -56,16 +56,18 @@ namespace RALRIRO
             try
             {
                 WebRequest W_Req = WebRequest.Create("http://www.updates.example/software/ver.txt");
-                Stream S = ((HttpWebResponse)W_Req.GetResponse()).GetResponseStream();
-                int bytes = 0;
-                do
+                using (Stream S = ((HttpWebResponse)W_Req.GetResponse()).GetResponseStream())
                 {
+                    int bytes = 0;
+                    do
+                    {
 
-                    bytes = S.Read(num, 0, num.Length);
-                    if (bytes > 0)
-                        ret_number = Encoding.ASCII.GetString(num, 0, bytes);
+                        bytes = S.Read(num, 0, num.Length);
+                        if (bytes > 0)
+                            ret_number += Encoding.ASCII.GetString(num, 0, bytes);
+                    }
+                    while (bytes > 0);
                 }
-                while (bytes > 0);
 
                 if (ret_number == null)
                     ret_number = "";

@@ -84,6 +84,7 @@ namespace RALRIRO
   
         private void SetLandingGearTextState(string Text, Color color)
         {       
+            tsslVoltages.Text = Text;
             tsslVoltages.ForeColor = color;
           
         }
@@ -226,8 +227,8 @@ namespace RALRIRO
             try
             {
 
-                // A null comPort takes the else branch, not the not-connected branch.
-                if (comPort != null && comPort.IsOpen == false)
+                // A null comPort counts as not open.
+                if (comPort == null || comPort.IsOpen == false)
                 {
                     if (connectionMode == ConnectionMode.USBConnection)
                     {
@@ -308,9 +309,9 @@ namespace RALRIRO
             result.anyLocked = false;
             result.anyStalled = false;
             result.anyJammed = false;
-            // && binds tighter than ||, so this reads (open && serial) || not serial. comPort is
-            // read before connectionMode is checked, so it must be non-null in every mode.
-            result.commsOK = comPort.IsOpen && connectionMode == ConnectionMode.serialConnection || connectionMode != ConnectionMode.serialConnection; //Ok if serialport is open, or if using PWM
+            // && binds tighter than ||, so this reads (open && serial) || not serial. A null comPort
+            // counts as not open.
+            result.commsOK = comPort != null && comPort.IsOpen && connectionMode == ConnectionMode.serialConnection || connectionMode != ConnectionMode.serialConnection; //Ok if serialport is open, or if using PWM
 
    
            

@@ -306,7 +306,8 @@ namespace RALRIRO
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
             if(this.Enabled)
-                e.Graphics.FillRectangle(new SolidBrush(this.BackColor), 0, 0, w - 1, h - 1);
+                using (SolidBrush back = new SolidBrush(this.BackColor))
+                    e.Graphics.FillRectangle(back, 0, 0, w - 1, h - 1);
             else
                 e.Graphics.FillRectangle(SystemBrushes.Control, 0, 0, w - 1, h - 1);
 
@@ -358,10 +359,12 @@ namespace RALRIRO
 
         /// <summary>
         /// A click acts on whichever zone the last MouseMove marked. MouseMove sets only one flag,
-        /// so one step is applied. ReadOnly is not checked here.
+        /// so one step is applied. A ReadOnly control ignores the click.
         /// </summary>
         private void RALRIRONumericUpDown_MouseClick(object sender, MouseEventArgs e)
         {
+            if (ro)
+                return;
             if (tl)
             {
                 v = v + this.step_small;
@@ -462,11 +465,11 @@ namespace RALRIRO
         #region InitializeComponents
 
         /// <summary>
-        /// The GDI brushes and pen are only released when components is non-null.
+        /// The GDI brushes and pen are released whether or not components is set.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
                 blackBrush.Dispose();
 
@@ -474,7 +477,7 @@ namespace RALRIRO
                 blueBrush.Dispose();
                 whiteBrush.Dispose();
 
-                components.Dispose();
+                if (components != null) components.Dispose();
             }
             base.Dispose(disposing);
         }

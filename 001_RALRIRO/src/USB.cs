@@ -723,10 +723,9 @@ namespace RALRIRO
             outdata[0] = 0;
             outdata[1] = (byte)USBCMD.COMMAND_SET_SERVO_PWM;
             outdata[2] = servo;
-            // Only the high byte of pos is sent. For example, 1500 (0x05DC) goes out as 5 and the
-            // low 0xDC is dropped.
+            // pos goes out high byte first, so 1500 (0x05DC) is sent as 5, 0xDC.
             outdata[3] = (byte)(pos >> 8);
-            outdata[4] = servo;
+            outdata[4] = (byte)(pos & 0xFF);
             HidDevice.Write(outdata, 2000);
         }
 
