@@ -687,9 +687,7 @@ namespace RALRIRO
                 fs_conf = File.Open(ofd_conf.FileName, FileMode.Open, FileAccess.Read);
                 // Deserialization replaces conf entirely once it has succeeded. Any failure lands
                 // in the catch, which marks the config as not loaded and leaves conf as it was.
-                ConfigDL5XX loaded;
-                using (fs_conf) loaded = ((ConfigDL5XX)(s.Deserialize(fs_conf)));
-                conf = loaded;
+                using (fs_conf) conf = ((ConfigDL5XX)(s.Deserialize(fs_conf)));
 
                 // set Selected config FName
                 conf.config_file_name = ofd_conf.SafeFileName;
