@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>002_PICBL's USB class and its start against the bootloader stand-in.</summary>
+    /// <summary>PIC_BL's USB class and its start against the bootloader stand-in.</summary>
     [Collection("ui")]
     public class BootloaderTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>001_RALRIRO's USB class against the controller stand-in.</summary>
+    /// <summary>RALRIRO's USB class against the controller stand-in.</summary>
     [Collection("ui")]
     public class UsbTests
     {

@@ -1,5 +1,5 @@
 // STAND-IN DEVICES: there is no landing-gear controller and no bootloader on this machine, so
-// these plain stand-ins answer the commands that 001_RALRIRO/src/USB.cs and 002_PICBL/src/USB.cs
+// these plain stand-ins answer the commands that RALRIRO/USB.cs and PIC_BL/USB.cs
 // send, in the byte layout those files parse (65-byte reports: [0] report ID, [1] command).
 // A read gives back what the matching set stored; nothing else is a fixed answer.
 using System;
