@@ -4,9 +4,9 @@ namespace RALRIRO
     using System.IO.Ports;
     using System.Windows.Forms;
 
-    // The names that RALRIRO.cs lines 49-397 read, which come from another connection design
-    // (serial port and RF links). Nothing in this program calls that code; these are the plain
-    // declarations it needs to compile.
+    // The names that the status and connection methods in RALRIRO.cs read, which come from
+    // another connection design (serial port and RF links). Nothing in this program calls that
+    // code; these are the plain declarations it needs to compile.
     struct OperatingState
     {
         public bool anyMoving, allLegsOpen, allLegsClosed, anyOutOfBounds, anyLocked, anyStalled, anyJammed, commsOK;

@@ -136,7 +136,7 @@ namespace RALRIRO
         {
             if (v < Min) v = Min;
             if (v > Max) v = Max;
-            // As in TimeBar2, this divides by zero in integer arithmetic when Max equals Min.
+            // As in TimeBar, this divides by zero in integer arithmetic when Max equals Min.
             // Inputs are clamped to Min..Max first.
             return border_left + (int)((double)(v - Min) * (Width - border_left - border_right) / (Max - Min));
         }

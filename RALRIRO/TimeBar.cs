@@ -179,7 +179,7 @@ public class TimeBar : UserControl
 
     #region Overrides
 
-    private void TimeBar2_Paint(object sender, PaintEventArgs e)
+    private void TimeBar_Paint(object sender, PaintEventArgs e)
     {
         try
         {
@@ -293,10 +293,10 @@ public class TimeBar : UserControl
     {
         this.SuspendLayout();
         // 
-        // TimeBar2
+        // TimeBar
         // 
-        this.Name = "TimeBar2";
-        this.Paint += new System.Windows.Forms.PaintEventHandler(this.TimeBar2_Paint);
+        this.Name = "TimeBar";
+        this.Paint += new System.Windows.Forms.PaintEventHandler(this.TimeBar_Paint);
         this.ResumeLayout(false);
 
     }
