@@ -439,22 +439,22 @@ namespace RALRIRO {
 
         public byte S0N() {
             // NormalConfig is already a byte, so the cast does not change the value.
-            return (byte)servos.servos[0].NormalConfig;
+            return servos.servos[0].NormalConfig;
         }
         public byte S1N() {
-            return (byte)servos.servos[1].NormalConfig;
+            return servos.servos[1].NormalConfig;
         }
         public byte S2N() {
-            return (byte)servos.servos[2].NormalConfig;
+            return servos.servos[2].NormalConfig;
         }
         public byte S3N() {
-            return (byte)servos.servos[3].NormalConfig;
+            return servos.servos[3].NormalConfig;
         }
         public byte S4N() {
-            return (byte)servos.servos[4].NormalConfig;
+            return servos.servos[4].NormalConfig;
         }
         public byte S5N() {
-            return (byte)servos.servos[5].NormalConfig;
+            return servos.servos[5].NormalConfig;
         }
         #endregion SimpleGetters
 

@@ -171,7 +171,7 @@ namespace RALRIRO
 
         private void Usb_SteeringServoSettingsEvent(object sender, USB.SteeringServoSettingsEventArg e)
         {
-            ConfigDL5XX.extraservos s = e.servo == 0 ? (ConfigDL5XX.extraservos)conf.other.NoseGearServo : conf.other.RudderServo;
+            ConfigDL5XX.extraservos s = e.servo == 0 ? conf.other.NoseGearServo : conf.other.RudderServo;
             s.Reverse = e.rev;
             s.PositiveTravel = e.tpos;
             s.NegativeTravel = e.tneg;

@@ -217,7 +217,7 @@ namespace RALRIRO
 			{
 				// In normal direction, 0% gives the startpoint and 100% the far end. With the
 				// numbers above, 30% gives 1300 + 150 = 1450.
-				pwmvalue = ((int)startpoint) + (int)((((double)perc_value)/100.0) * ((double)((double)temp)));
+				pwmvalue = ((int)startpoint) + (int)((perc_value / 100.0) * (double)temp);
 
 				// This converts the pulse back into 5 us steps from centre for the time bar. For
 				// example, 1450 gives -10, and integer division truncates toward zero.
@@ -228,7 +228,7 @@ namespace RALRIRO
 			{
 				// In reverse, the percentage is inverted, so 0% drives the far end and 100% drives
 				// the startpoint. With the numbers above, 30% gives 1300 + 350 = 1650.
-				pwmvalue = ((int)startpoint) + (int)(((((double) 100.0-perc_value)/100.0)) * ((double)((double)temp)));
+				pwmvalue = ((int)startpoint) + (int)(((100.0 - perc_value) / 100.0) * (double)temp);
 
 				// The sign is flipped here so the bar shows the same direction as in normal mode.
 				// For example, 1650 gives -30.

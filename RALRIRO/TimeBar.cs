@@ -108,7 +108,7 @@ public class TimeBar : UserControl
         // range -150..150 and 30 px borders on a 400 px control, p=200 gives -150 + 170/340*300 =
         // 0.
         return Min + (int)(
-            (double)(p - border_left)
+            (p - border_left)
             / (double)(Width - border_left - border_right) * (Max - Min));
     }
 

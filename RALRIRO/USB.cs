@@ -537,24 +537,24 @@ namespace RALRIRO
 
             // Assembles the 32-bit pattern in a long so that a set top bit stays positive and can
             // be tested below. For example, 0xC0 0x00 0x00 0x00 becomes 3221225472.
-            value = (long)((long)b1 * System.Math.Pow(2, 24) + ((long)b2 * System.Math.Pow(2, 16)) + ((long)b3 * System.Math.Pow(2, 8)) + (long)b4);
+            value = (long)(b1 * System.Math.Pow(2, 24) + (b2 * System.Math.Pow(2, 16)) + (b3 * System.Math.Pow(2, 8)) + b4);
             // Masks out bits 30-23 and shifts them down to get the raw exponent, which lies in
             // 0..255 before the bias is removed.
-            exp = (byte)(((long)(value & 0x7F800000)) >> 23);
+            exp = (byte)((value & 0x7F800000) >> 23);
             exp = exp - 127;
             mult = System.Math.Pow(2, exp);
 
             mantissa = 1;
-            frac = (long)value;
+            frac = value;
             // Walks fraction bits 0 to 22, giving bit 0 a weight of 2^-23 and bit 22 a weight of
             // 2^-1. For example, a fraction of 0x400000 adds 0.5, so the mantissa is 1.5.
             for (byte i = 1; i < 24; i++)
             {
                 mantissa = mantissa + ((frac & 0x01) * System.Math.Pow(2, i - 24)); 
-                frac = (long)(frac >> 1);
+                frac = frac >> 1;
             }
             // The sign is applied last, so 0xC0 0x00 0x00 0x00 decodes to -(1.0 * 2^1) = -2.0.
-            if ((value & 0x80000000) == (long)(0x80000000))
+            if ((value & 0x80000000) == 0x80000000)
             {
                 val = ((double)mantissa * (double)mult * -1);
             }
@@ -1121,14 +1121,14 @@ namespace RALRIRO
             outdata[6] = (byte)(motor_delay_startup & 0xFF);
             outdata[7] = (byte)(motor_delay_startup_down >> 8);
             outdata[8] = (byte)(motor_delay_startup_down & 0xFF);
-            outdata[9] = (byte)(reverse_run_pulses);
+            outdata[9] = reverse_run_pulses;
             outdata[10] = (byte)(runtime >> 8);
             outdata[11] = (byte)(runtime & 0xFF);
-            outdata[12] = (byte)(runtimer_trigger_point);
+            outdata[12] = runtimer_trigger_point;
             outdata[13] = (byte)(stop_before_reverse_timer >> 8);
             outdata[14] = (byte)(stop_before_reverse_timer & 0xFF);
-            outdata[15] = (byte)(untension_reverse_off_time);
-            outdata[16] = (byte)(untension_reverse_on_time);
+            outdata[15] = untension_reverse_off_time;
+            outdata[16] = untension_reverse_on_time;
             outdata[17] = (byte)(wait_for_motor_to_start >> 8);
             outdata[18] = (byte)(wait_for_motor_to_start & 0xFF);
 
@@ -1166,14 +1166,14 @@ namespace RALRIRO
             outdata[6] = (byte)(motor_delay_startup & 0xFF);
             outdata[7] = (byte)(motor_delay_startup_down >> 8);
             outdata[8] = (byte)(motor_delay_startup_down & 0xFF);
-            outdata[9] = (byte)(reverse_run_pulses);
+            outdata[9] = reverse_run_pulses;
             outdata[10] = (byte)(runtime >> 8);
             outdata[11] = (byte)(runtime & 0xFF);
-            outdata[12] = (byte)(runtimer_trigger_point);
+            outdata[12] = runtimer_trigger_point;
             outdata[13] = (byte)(stop_before_reverse_timer >> 8);
             outdata[14] = (byte)(stop_before_reverse_timer & 0xFF);
-            outdata[15] = (byte)(untension_reverse_off_time);
-            outdata[16] = (byte)(untension_reverse_on_time);
+            outdata[15] = untension_reverse_off_time;
+            outdata[16] = untension_reverse_on_time;
             outdata[17] = (byte)(wait_for_motor_to_start >> 8);
             outdata[18] = (byte)(wait_for_motor_to_start & 0xFF);
             outdata[19] = (byte)(nosegear_delay >> 8);
