@@ -58,7 +58,7 @@ namespace RALRIRO
             /////////////////
 
             //Gear UP
-            if (conf.geardoorsettings.GearUpSettings.Type == 1) //Not Active
+            if (conf.geardoorsettings.GearUpSettings.Type == ConfigDL5XX.geardoors.GEARDOOR_NO_ACTION) //Not Active
             {
                 rbNA1.Checked = true;
                 rbCA1.Checked = false;
@@ -132,7 +132,7 @@ namespace RALRIRO
             }
 
             //Gear Down
-            if (conf.geardoorsettings.GearDownSettings.Type == 1) //Not Active
+            if (conf.geardoorsettings.GearDownSettings.Type == ConfigDL5XX.geardoors.GEARDOOR_NO_ACTION) //Not Active
             {
                 rbNA2.Checked = true;
                 rbCA2.Checked = false;
