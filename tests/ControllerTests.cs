@@ -6,11 +6,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The controller jobs, run through the window with a config loaded from the controller stand-in.</summary>
+    /// <summary>The controller settings and actions, run through the window with a config loaded from the controller stand-in.</summary>
     [Collection("ui")]
-    public class ControllerJobTests
+    public class ControllerTests
     {
-        public ControllerJobTests()
+        public ControllerTests()
         {
             Plug.Reset();
         }
@@ -158,7 +158,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Slips_RudderReverseBox_21msFrameRate_Gear3FirstStep()
+        public void LoadedConfig_ShowsRudderReverseAnd21msFrameRate_AndSendsGear3FirstStep()
         {
             MainWindowTests.ControllerWithConfig();
             USB usb = UsbTests.Direct();
